@@ -16,6 +16,7 @@ namespace SL_ACO
         {
             InitializeComponent();
             AntColony.Instance.JaviPage(this, Graf_Patha, Skica);
+            AntColony.Instance.Read(2);
             UpdateStats();
         }
         
