@@ -26,12 +26,14 @@ namespace SL_ACO.ACO
                     AntColony.Instance.Set_m(lista.Count);
                     break;
                 case 1:
+                    int prijasnjiM = AntColony.Instance.Get_m();
                     AntColony.Instance.Set_m(1);
                     citac();
                     if (AntColony.Instance.Get_m() == 1)
                     {
                         AntColony.Instance.Set_m(lista.Count);
                     }
+                    if (Tip == tipProblema.error) { AntColony.Instance.Set_m(prijasnjiM); } // problem ostaje kakav je bio
                     break;
                 case 2:
                     stvoriKrugove(2 + AntColony.Instance.randomizer.Next(7));
@@ -60,10 +62,10 @@ namespace SL_ACO.ACO
             int i = 0;
             double[] gradovi = new double[2];
             openFileDialog1.ShowDialog();
-            if (openFileDialog1.File == null) { return; }
+            if (openFileDialog1.File == null) { Tip = tipProblema.error; return; }
             FileStream fileStream = openFileDialog1.File.OpenRead();
-            byte[] ulaz = new byte[5000];
-            fileStream.Read(ulaz, 0, 4999);
+            byte[] ulaz = new byte[Math.Max(5000, fileStream.Length + 1)];
+            fileStream.Read(ulaz, 0, (int)fileStream.Length);
             try
             {
                 i = 0;

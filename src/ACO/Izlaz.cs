@@ -21,7 +21,7 @@ namespace SL_ACO.ACO
             {
                 unos += "VRP" + '\r' + '\n';
                 String brojac2 = (AntColony.Instance.Get_brojVozila()).ToString();
-                unos += "!vozila" + brojac2 + '\r' + '\n';
+                unos += "!vozila " + brojac2 + '\r' + '\n';
             }
             foreach (Grad nestoOdGradova in AntColony.Instance.gradovi)
             {                      // za zamišljen objekt grad u gradovima
