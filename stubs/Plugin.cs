@@ -21,12 +21,13 @@ namespace System.Windows
 
         public static void Main()
         {
-            Console.Write(Show(Start()));
+            Start();
+            Console.Write(Show());
             string line;
             while ((line = Input.ReadLine()) != null)
             {
                 Act(line);
-                Console.Write(Show(app));
+                Console.Write(Show());
             }
             app.OnExit();
         }
@@ -66,10 +67,10 @@ namespace System.Windows
             Deployment.Current.Dispatcher.RunQueued();
         }
 
-        public static string Show(Application application)
+        public static string Show()
         {
             StringWriter page = new StringWriter();
-            foreach (KeyValuePair<string, object> named in ((FrameworkElement)application.RootVisual).Names)
+            foreach (KeyValuePair<string, object> named in ((FrameworkElement)app.RootVisual).Names)
             {
                 if (named.Value is TextBox) page.WriteLine(named.Key + ": " + ((TextBox)named.Value).Text);
                 if (named.Value is Canvas) page.WriteLine(named.Key + ": " + string.Join(", ", ((Canvas)named.Value).Children.GroupBy(c => c.GetType().Name).Select(Kind)));
