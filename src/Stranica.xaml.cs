@@ -139,6 +139,7 @@ namespace SL_ACO
             while (tempString[i] != 0)
             {
                 if (tempString[i] == ',') tocka = 1;
+                else if (tempString[i] < '0' || tempString[i] > '9') return;
                 else alpha = alpha * 10 + Math.Abs((int)(tempString[i] - '0'));
                 tocka *= 10;
                 i++;
@@ -162,6 +163,7 @@ namespace SL_ACO
             while (tempString[i] != 0)
             {
                 if (tempString[i] == ',') tocka = 1;
+                else if (tempString[i] < '0' || tempString[i] > '9') return;
                 else m = m * 10 + Math.Abs((int)(tempString[i] - '0'));
                 tocka *= 10;
                 i++;
@@ -185,6 +187,7 @@ namespace SL_ACO
             while (tempString[i] != 0)
             {
                 if (tempString[i] == ',') tocka = 1;
+                else if (tempString[i] < '0' || tempString[i] > '9') return;
                 else beta = beta * 10 + Math.Abs((int)(tempString[i] - '0'));
                 tocka *= 10;
                 i++;
@@ -207,6 +210,7 @@ namespace SL_ACO
             while (tempString[i] != 0)
             {
                 if (tempString[i] == ',') tocka = 1;
+                else if (tempString[i] < '0' || tempString[i] > '9') return;
                 else rho = rho * 10 + Math.Abs((int)(tempString[i] - '0'));
                 tocka *= 10;
                 i++;
@@ -230,6 +234,7 @@ namespace SL_ACO
             while (tempString[i] != 0)
             {
                 if (tempString[i] == ',') tocka = 1;
+                else if (tempString[i] < '0' || tempString[i] > '9') return;
                 else NC = NC * 10 + Math.Abs((int)(tempString[i] - '0'));
                 tocka *= 10;
                 i++;

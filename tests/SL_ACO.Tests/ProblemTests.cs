@@ -52,6 +52,12 @@ namespace SL_ACO.Tests
             Assert.Equal("0,7", page.rho_box.Text);
             Assert.Equal("100", page.NC_box.Text);
             Assert.Equal(4, AntColony.Instance.Get_brojVozila());
+
+            Act("alpha_box 0.2", "beta_box -1", "rho_box 0,1a", "m_box 5a");
+            Assert.Equal(0.5f, AntColony.Instance.Get_alpha());
+            Assert.Equal(1f, AntColony.Instance.Get_beta());
+            Assert.Equal(0.7f, AntColony.Instance.Get_rho());
+            Assert.Equal(10, AntColony.Instance.Get_m());
         }
 
         [Fact]
