@@ -56,7 +56,7 @@ namespace SL_ACO
         {
             if (_contentLoaded) return;
             _contentLoaded = true;
-            Application.LoadComponent(this, new Uri("/SL_ACO;component/AntColonyTSP/App.xaml", UriKind.Relative));
+            Application.LoadComponent(this, new Uri("/SL_ACO;component/App.xaml", UriKind.Relative));
         }
     }
 }
