@@ -222,17 +222,17 @@ namespace SL_ACO.ACO
             faktorSirine = sirinaDraw * 0.98; faktorVisine = visinaDraw * 0.98;
             if (brojGradova > 0)
             {
-                double x = 0; double y = 0;
+                double najveciX = 0; double najveciY = 0;
                 foreach (Grad grad in gradovi)
                 {
                     if (grad != null)
                     {
-                        if (grad.get_x() > y) { y = grad.get_x(); }
-                        if (grad.get_y() > x) { x = grad.get_y(); }
+                        if (grad.get_x() > najveciX) { najveciX = grad.get_x(); }
+                        if (grad.get_y() > najveciY) { najveciY = grad.get_y(); }
                     }
                 }
-                if (y > 1) { faktorSirine = sirinaDraw / (y * 1.06); }
-                if (x > 1) { faktorVisine = visinaDraw / (x * 1.06); }
+                if (najveciX > 1) { faktorSirine = sirinaDraw / (najveciX * 1.06); }
+                if (najveciY > 1) { faktorVisine = visinaDraw / (najveciY * 1.06); }
             }
             Reset();
 
@@ -440,30 +440,30 @@ namespace SL_ACO.ACO
                     {
                         rute[i] = new Polyline();
                     }
-                    int yoi = 0;
+                    int brojRute = 0;
                     Point roadpoint;
                     roadpoint = new Point();
                     for (int i = 0; i < 599; i++)
                     {
                         roadpoint.X = 2 + gradovi[BestRouteCitys[i]].get_x() * faktorSirine;
                         roadpoint.Y = 2 + gradovi[BestRouteCitys[i]].get_y() * faktorVisine;
-                        rute[yoi].Points.Add(roadpoint);
-                        if (roadpoint == nulagrad && rute[yoi].Points.Count != 1)
+                        rute[brojRute].Points.Add(roadpoint);
+                        if (roadpoint == nulagrad && rute[brojRute].Points.Count != 1)
                         {
-                            yoi++;
-                            rute[yoi].Points.Add(nulagrad);
+                            brojRute++;
+                            rute[brojRute].Points.Add(nulagrad);
                         }
 
 
                     }
-                    for (int yoi2 = 0, i = 0; i < yoi; i++)
+                    for (int bojaRute = 0, i = 0; i < brojRute; i++)
                     {
-                        yoi2 = i;
-                        while (yoi2 > 7)
+                        bojaRute = i;
+                        while (bojaRute > 7)
                         {
-                            yoi2 = yoi2 - 8;
+                            bojaRute = bojaRute - 8;
                         }
-                        rute[i].Stroke = new SolidColorBrush(boje[yoi2]);
+                        rute[i].Stroke = new SolidColorBrush(boje[bojaRute]);
                         rute[i].StrokeThickness = 1;
                         rute[i].Opacity = 1.0;
                         DrawArea.Children.Add(rute[i]);

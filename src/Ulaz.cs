@@ -58,9 +58,9 @@ namespace SL_ACO.ACO
             OpenFileDialog openFileDialog1 = new OpenFileDialog();
             openFileDialog1.Multiselect = false;
             String temp = "";
-            String temp2 = "";
+            String imeParametra = "";
             int i = 0;
-            double[] gradovi = new double[2];
+            double[] koordinate = new double[2];
             openFileDialog1.ShowDialog();
             if (openFileDialog1.File == null) { Tip = tipProblema.error; return; }
             FileStream fileStream = openFileDialog1.File.OpenRead();
@@ -104,10 +104,10 @@ namespace SL_ACO.ACO
                             break;
                         case '!':
                             i++;
-                            temp2 = "";
+                            imeParametra = "";
                             while (ulaz[i] != 32 && ulaz[i] != 0 && ulaz[i] != 13)
                             {
-                                temp2 += ((char)ulaz[i]).ToString();
+                                imeParametra += ((char)ulaz[i]).ToString();
                                 i++;
                             }
                             i++;
@@ -116,7 +116,7 @@ namespace SL_ACO.ACO
                                 temp += ((char)ulaz[i]).ToString();
                                 i++;
                             }
-                            switch (temp2)
+                            switch (imeParametra)
                             {
                                 case "mrav":
                                     AntColony.Instance.Set_m(int.Parse(temp));
@@ -148,11 +148,11 @@ namespace SL_ACO.ACO
                             }
                             if (temp.Length > 1)
                             {
-                                String[] temp3 = new String[2];
-                                temp3 = temp.Split(' ');
-                                gradovi[0] = double.Parse(temp3[0]);
-                                gradovi[1] = double.Parse(temp3[1]);
-                                lista.Add(new Grad(gradovi[0], gradovi[1]));
+                                String[] dijelovi = new String[2];
+                                dijelovi = temp.Split(' ');
+                                koordinate[0] = double.Parse(dijelovi[0]);
+                                koordinate[1] = double.Parse(dijelovi[1]);
+                                lista.Add(new Grad(koordinate[0], koordinate[1]));
                             }
                             break;
                     }
