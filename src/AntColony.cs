@@ -170,7 +170,7 @@ namespace SL_ACO.ACO
         public void AddCity(float X, float Y) //crtanjem
         {
             brojGradova++;
-            gradovi[brojGradova] = new Grad((double)X / faktorSirine, (double)Y / faktorVisine);
+            gradovi[brojGradova] = new Grad(X / faktorSirine, Y / faktorVisine);
             Reset();
         }
        
@@ -242,7 +242,7 @@ namespace SL_ACO.ACO
             if (brojGradova > 0)
             {
 
-                Izlaz izl = new Izlaz(path);
+                new Izlaz(path);
 
              }
 
@@ -317,7 +317,6 @@ namespace SL_ACO.ACO
         }
         private void OdradiCiklus()//jedna iteracija izgradnje puta svim mravima od 1 do zadnjeg grada
         {
-            time_step = 0;
             time_step = 0;
             for (; time_step < brojGradova + 2; time_step++)
             {
@@ -557,16 +556,16 @@ namespace SL_ACO.ACO
                     temp.Fill = new SolidColorBrush(Colors.Blue);
                     temp.StrokeThickness = 1;
 
-                    temp.SetValue(Canvas.LeftProperty, (double)(grad.get_x() * faktorSirine));
-                    temp.SetValue(Canvas.TopProperty, (double)(grad.get_y() * faktorVisine));
+                    temp.SetValue(Canvas.LeftProperty, grad.get_x() * faktorSirine);
+                    temp.SetValue(Canvas.TopProperty, grad.get_y() * faktorVisine);
                     if (TipProblema == tipProblema.VRP)
                     {
                         if (grad == gradovi[1])
                         {
                             temp.Width = 9;
                             temp.Height = 9;
-                            temp.SetValue(Canvas.LeftProperty, (double)(grad.get_x() * faktorSirine - 2));
-                            temp.SetValue(Canvas.TopProperty, (double)(grad.get_y() * faktorVisine - 2));
+                            temp.SetValue(Canvas.LeftProperty, grad.get_x() * faktorSirine - 2);
+                            temp.SetValue(Canvas.TopProperty, grad.get_y() * faktorVisine - 2);
                             temp.Fill = new SolidColorBrush(Colors.Yellow);
                         }
                     }

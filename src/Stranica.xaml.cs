@@ -86,25 +86,25 @@ namespace SL_ACO
         {                       // update-ajmo sve parametre na ekranu
 
             int Vozila = AntColony.Instance.Get_brojVozila();
-            vozila_box.Text = String.Copy(Vozila.ToString());
+            vozila_box.Text = Vozila.ToString();
 
             float Alpha = AntColony.Instance.Get_alpha();
-            alpha_box.Text = String.Copy(Alpha.ToString());
+            alpha_box.Text = Alpha.ToString();
 
             float Beta = AntColony.Instance.Get_beta();
-            beta_box.Text = String.Copy(Beta.ToString());
+            beta_box.Text = Beta.ToString();
 
             float Rho = AntColony.Instance.Get_rho();
-            rho_box.Text = String.Copy(Rho.ToString());
+            rho_box.Text = Rho.ToString();
 
             int M = AntColony.Instance.Get_m();
-            m_box.Text = String.Copy(M.ToString());
+            m_box.Text = M.ToString();
 
             int NC = AntColony.Instance.Get_NC();
-            NC_box.Text = String.Copy(NC.ToString());
+            NC_box.Text = NC.ToString();
 
             int N = AntColony.Instance.Get_n();
-            BrojGradova_box.Text = String.Copy(N.ToString());
+            BrojGradova_box.Text = N.ToString();
 
             tipProblema Tip = AntColony.Instance.Get_tip();
 
@@ -120,10 +120,10 @@ namespace SL_ACO
 
         public void Novosti(int CiklusCounter, double BestRoute, int BestFoundAt, string Time)
         {       // update-amo trenutačne rezultate na ekranu
-            ciklus_box.Text = String.Copy(CiklusCounter.ToString());
-            best_box.Text = String.Copy(BestRoute.ToString());
-            found_box.Text = String.Copy(BestFoundAt.ToString());
-            Time_box.Text = String.Copy(Time);
+            ciklus_box.Text = CiklusCounter.ToString();
+            best_box.Text = BestRoute.ToString();
+            found_box.Text = BestFoundAt.ToString();
+            Time_box.Text = Time;
         }
 
 
@@ -135,12 +135,12 @@ namespace SL_ACO
         {
             float alpha = 0;
             int i = 0, tocka = 0;
-            String tempString = String.Copy(alpha_box.Text) + '\0';
+            String tempString = alpha_box.Text + '\0';
             while (tempString[i] != 0)
             {
                 if (tempString[i] == ',') tocka = 1;
                 else if (tempString[i] < '0' || tempString[i] > '9') return;
-                else alpha = alpha * 10 + Math.Abs((int)(tempString[i] - '0'));
+                else alpha = alpha * 10 + Math.Abs(tempString[i] - '0');
                 tocka *= 10;
                 i++;
             }
@@ -159,12 +159,12 @@ namespace SL_ACO
             int m = 0;
             int i = 0, tocka = 0;
             
-            String tempString = String.Copy(m_box.Text) + '\0';
+            String tempString = m_box.Text + '\0';
             while (tempString[i] != 0)
             {
                 if (tempString[i] == ',') tocka = 1;
                 else if (tempString[i] < '0' || tempString[i] > '9') return;
-                else m = m * 10 + Math.Abs((int)(tempString[i] - '0'));
+                else m = m * 10 + Math.Abs(tempString[i] - '0');
                 tocka *= 10;
                 i++;
             }
@@ -183,12 +183,12 @@ namespace SL_ACO
         {
             float beta = 0;
             int i = 0, tocka = 0;
-            String tempString = String.Copy(beta_box.Text) + '\0';
+            String tempString = beta_box.Text + '\0';
             while (tempString[i] != 0)
             {
                 if (tempString[i] == ',') tocka = 1;
                 else if (tempString[i] < '0' || tempString[i] > '9') return;
-                else beta = beta * 10 + Math.Abs((int)(tempString[i] - '0'));
+                else beta = beta * 10 + Math.Abs(tempString[i] - '0');
                 tocka *= 10;
                 i++;
             }
@@ -206,12 +206,12 @@ namespace SL_ACO
         {
             float rho = 0;
             int i = 0, tocka = 0;
-            String tempString = String.Copy(rho_box.Text) + '\0';
+            String tempString = rho_box.Text + '\0';
             while (tempString[i] != 0)
             {
                 if (tempString[i] == ',') tocka = 1;
                 else if (tempString[i] < '0' || tempString[i] > '9') return;
-                else rho = rho * 10 + Math.Abs((int)(tempString[i] - '0'));
+                else rho = rho * 10 + Math.Abs(tempString[i] - '0');
                 tocka *= 10;
                 i++;
             }
@@ -230,12 +230,12 @@ namespace SL_ACO
         {
             int NC = 0;
             int i=0, tocka=0;
-            String tempString = String.Copy(NC_box.Text) + '\0';
+            String tempString = NC_box.Text + '\0';
             while (tempString[i] != 0)
             {
                 if (tempString[i] == ',') tocka = 1;
                 else if (tempString[i] < '0' || tempString[i] > '9') return;
-                else NC = NC * 10 + Math.Abs((int)(tempString[i] - '0'));
+                else NC = NC * 10 + Math.Abs(tempString[i] - '0');
                 tocka *= 10;
                 i++;
             }

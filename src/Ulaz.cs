@@ -148,8 +148,7 @@ namespace SL_ACO.ACO
                             }
                             if (temp.Length > 1)
                             {
-                                String[] dijelovi = new String[2];
-                                dijelovi = temp.Split(' ');
+                                String[] dijelovi = temp.Split(' ');
                                 koordinate[0] = double.Parse(dijelovi[0]);
                                 koordinate[1] = double.Parse(dijelovi[1]);
                                 lista.Add(new Grad(koordinate[0], koordinate[1]));

@@ -20,8 +20,7 @@ namespace SL_ACO.ACO
             if (AntColony.Instance.Get_tip() == tipProblema.VRP)
             {
                 unos += "VRP" + '\r' + '\n';
-                String brojac2 = (AntColony.Instance.Get_brojVozila()).ToString();
-                unos += "!vozila " + brojac2 + '\r' + '\n';
+                unos += "!vozila " + AntColony.Instance.Get_brojVozila().ToString() + '\r' + '\n';
             }
             foreach (Grad nestoOdGradova in AntColony.Instance.gradovi)
             {                      // za zamišljen objekt grad u gradovima
@@ -29,14 +28,12 @@ namespace SL_ACO.ACO
                 {                                     // ako grad postoji
                     if (nestoOdGradova.get_x() != 0.0 || nestoOdGradova.get_y() != 0.0)
                     {       // ako nije grad na 0,0 (to je grad kojim mravi jednostavnije obilaze)
-                        String x = nestoOdGradova.get_x().ToString();
-                        unos += x + ' ';
-                        String y = nestoOdGradova.get_y().ToString();
-                        unos += y + '\r' + '\n';
+                        unos += nestoOdGradova.get_x().ToString() + ' ';
+                        unos += nestoOdGradova.get_y().ToString() + '\r' + '\n';
                     }
                 }
             }
-            data = (String)(unos);                                      // izlaz u .tsp fajl
+            data = unos;                                      // izlaz u .tsp fajl
             StoreIsolatedFile(ImeFilea);
         }
         #region Storage

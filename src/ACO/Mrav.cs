@@ -46,7 +46,7 @@ namespace SL_ACO.ACO
                 if (nadjeniTabuGrad == 0)
                 {
                     double eta = 1 / Math.Sqrt(Math.Pow(AntColony.Instance.gradovi[Tabu_lista[pointer]].get_x() - AntColony.Instance.gradovi[i].get_x(), 2) + Math.Pow(AntColony.Instance.gradovi[Tabu_lista[pointer]].get_y() - AntColony.Instance.gradovi[i].get_y(), 2));    // heuristika udaljenosti
-                    P[i] = Math.Pow((double)AntColony.Instance.Trail[Tabu_lista[pointer], i], AntColony.Instance.Get_alpha()) * Math.Pow((double)eta, AntColony.Instance.Get_beta());       // postavljanje vjerojatnosti
+                    P[i] = Math.Pow(AntColony.Instance.Trail[Tabu_lista[pointer], i], AntColony.Instance.Get_alpha()) * Math.Pow(eta, AntColony.Instance.Get_beta());       // postavljanje vjerojatnosti
                     suma += P[i];                                                                                                                                                      // računamo koliko nam je ukupno feromona na usporedbu
                 }
                 else
@@ -63,21 +63,21 @@ namespace SL_ACO.ACO
 
                 for (i = 1; i < brojGradova + 1; i++)
                 {                                         // za svaki grad po redu
-                    P[i] = (double)P[i] / suma;                                                    // vjerojatnost odabira tog grada = feromoni tog grada/svi ostali feromoni ove grane
+                    P[i] = P[i] / suma;                                                    // vjerojatnost odabira tog grada = feromoni tog grada/svi ostali feromoni ove grane
 
                     weight += P[i];                                                 // težina nam postaje kumulativni zbroj izračunatih vjerojatnosti, uvijek manji od 1
                 }
 
-                weight2 = (double)(AntColony.Instance.randomizer.NextDouble());                     // bacanje "kockice"
+                weight2 = AntColony.Instance.randomizer.NextDouble();                     // bacanje "kockice"
 
                 while (weight2 == 0 || weight2 == 1)
                 {                                                                  // ako dobijemo skroz na vrh (1) ili tik do vrha (0)
-                    weight2 = (double)(AntColony.Instance.randomizer.NextDouble());                // bacaj ponovo
+                    weight2 = AntColony.Instance.randomizer.NextDouble();                // bacaj ponovo
                 }
 
                 while (weight2 > weight)
                 {                                                                   // ako nam kockica pukne preko 1
-                    weight2 -= (double)weight;
+                    weight2 -= weight;
                 }
 
                 while (weight2 > 0)
@@ -163,8 +163,8 @@ namespace SL_ACO.ACO
                 int j = i + 1;
                 if (Tabu_lista[i] != 0 && Tabu_lista[j] != 0)
                 {                            // dodaj feromone na granu u oba smjera, gdje god smo prošli
-                    AntColony.Instance.Trail[Tabu_lista[i], Tabu_lista[j]] += (float)(10 * brojGradova / (float)duljina);
-                    AntColony.Instance.Trail[Tabu_lista[j], Tabu_lista[i]] += (float)(10 * brojGradova / (float)duljina);
+                    AntColony.Instance.Trail[Tabu_lista[i], Tabu_lista[j]] += 10 * brojGradova / (float)duljina;
+                    AntColony.Instance.Trail[Tabu_lista[j], Tabu_lista[i]] += 10 * brojGradova / (float)duljina;
                 }
             }
         }
