@@ -458,9 +458,9 @@ namespace SL_ACO.ACO
                     for (int bojaRute = 0, i = 0; i < brojRute; i++)
                     {
                         bojaRute = i;
-                        while (bojaRute > 7)
+                        while (bojaRute >= boje.Length)
                         {
-                            bojaRute = bojaRute - 8;
+                            bojaRute = bojaRute - boje.Length;
                         }
                         rute[i].Stroke = new SolidColorBrush(boje[bojaRute]);
                         rute[i].StrokeThickness = 1;
